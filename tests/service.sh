@@ -7,8 +7,7 @@ poll() { for i in 1 2 3 4 5 6 7 8 9 10; do eval "$1" 2>/dev/null && return; slee
 check() { if poll "$2"; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL: $1"; fi; }
 PATH=$PWD/stubs:$PATH mono-service -d:/ -l:"$lock" "$PWD/src/DieterService/bin/Debug/net48/DieterService.exe"
 check 'start: daemon runs in its install folder' \
-    'd=$(pgrep -P "$(cat "$lock")") && [ "$(readlink /proc/$d/cwd)" = "$dir" ]'
-m=$(cat "$lock")
+    'm=$(cat "$lock") && d=$(pgrep -P "$m") && [ "$(readlink /proc/$d/cwd)" = "$dir" ]'
 kill "$m"
 check 'stop: daemon is ended' '! grep -qs . "/proc/$d/cmdline"'  # gone, or a zombie
 kill $d $m 2>/dev/null
