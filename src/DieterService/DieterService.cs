@@ -37,7 +37,7 @@ namespace DieterService
             if (_processId == -1)
                 return;
 
-            Process.Start("taskkill", "/pid " + _processId);
+            Process.Start("taskkill", "/f /pid " + _processId);
         }
 
         protected override void Dispose(bool disposing)
